@@ -1,0 +1,7 @@
+/// <summary>
+/// Elapsed is held between 0 and 1800 by bgh. Fraction is Elapsed/18, reaching 100 at most. Spread
+/// is half of bce(va.rs − 5120). When va is farther than Spread across the plane, it is moved to
+/// that distance along the same bearing. Draw uses Offset 160, so the box runs from rs 4320 to 4320
+/// + 800 = 5120, matching Radius.
+/// </summary>
+public sealed class CameraRig:SceneBase{public double CenterX,CenterY,Radius,Range,Spread,Bearing,TargetX,TargetY,Half=0,Elapsed=0,Fraction=0,Offset=0;public CameraRig(){}public override void Initialize(){Elapsed=0;Fraction=0;if(GameState.Energy==1)ru[0]=240+bby(150);}public override void __nada03dc77375c8cc78a67a6b(double eventId){if(eventId==0)GameState.Weight=GameState.AccelY;}public override void UpdateCamera(){Elapsed=bgh(0,Elapsed+GameState.HalfValue,1800);Fraction=0.05555555555555555*Elapsed;CenterX=lm/2;CenterY=ln/2;Radius=5120;Range=2560;Spread=Range/Radius*bce(va.rs-Radius);Bearing=bdz(CenterX,CenterY,va.ro,va.rp);TargetX=CenterX+bcw(Spread,Bearing);TargetY=CenterY+bdi(Spread,Bearing);if(zi(CenterX,CenterY,va.ro,va.rp)>Spread){va.ro=TargetX;va.rp=TargetY;}}public override void Draw(){bdx(qe);CenterX=lm/2;CenterY=ln/2;Offset=160;rs=4160+Offset;Half=960-Offset;this.zf(CenterX-Half,CenterY-Half,rs,CenterX+Half,CenterY+Half,rs+Half,zf((double)xq,0),1,1,0,36);}public override void ResetState(){sg=-1;sj=0;sk=1;sn=0;sm=0;si=-1;sh=-1;sf=22;sl=StringTable.azv(1422430782);}}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The ring menu. Events 0 and 2 set spin to -1/90 and +1/90, and the update advances angle by spin
+/// times GameState.HalfValue. Draw places three sprites at scale 4/7, spaced GameState.Bonus/3
+/// apart around x = 640. With Bonus 300, they sit at x = 540, 640 and 740.
+/// </summary>
+public sealed class SpinningRing:SceneBase{double angle,spin,posX,posY,spacing,index;public SpinningRing(){}public override void Initialize(){angle=0;spin=0;ru[0]=180;ru[1]=300;ru[2]=60;zf();}public override void __nada03dc77375c8cc78a67a6b(double eventId){if(eventId==0){spin=-0.011111111111111112;}else if(eventId==1){GameState.Mass=1;GameState.Lives=0;GameState.Radius=0;bgn(wt);}else if(eventId==2){spin=0.011111111111111112;}}public override void __n2fa190ecab0491ca03aca394(){angle=zl(angle,bgh(-1,spin*100,1),spin*GameState.HalfValue);}public override void Draw(){zf(0,0,GameState.Armor,GameState.Damage,0);spacing=GameState.Bonus/3;posX=640;posY=360;posX=posX-spacing;zj(1);index=0;while(index<3){zf((double)xu,index,posX,posY,0.5714285714285714,0.5714285714285714,0,qe,angle);posX=posX+spacing;++index;}zf((Binding)1d);}public override void ResetState(){sg=-1;sj=0;sk=1;sn=0;sm=0;si=-1;sh=-1;sf=36;sl=StringTable.azv(1422431222);}}
