@@ -17,4 +17,27 @@ public sealed class ColorBuffer
 	{
 		this.Colors = new Color[(int)size];
 	}
+
+	/// <summary>
+	/// Reads or writes a colour; the index is truncated toward zero.
+	/// </summary>
+	public Color ce(double index)
+	{
+		return this.Colors[(int)index];
+	}
+
+	public void ce(double index, Color value)
+	{
+		this.Colors[(int)index] = value;
+	}
+
+	public Color Get(double index)
+	{
+		return ce(index);
+	}
+
+	public void Set(double index, Color value)
+	{
+		ce(index, value);
+	}
 }

@@ -15,4 +15,27 @@ public sealed class DoubleBuffer
 	{
 		this.Samples = new double[(int)size];
 	}
+
+	/// <summary>
+	/// Reads or writes a sample; the index is truncated toward zero.
+	/// </summary>
+	public double ch(double index)
+	{
+		return this.Samples[(int)index];
+	}
+
+	public void ch(double index, double value)
+	{
+		this.Samples[(int)index] = value;
+	}
+
+	public double Get(double index)
+	{
+		return ch(index);
+	}
+
+	public void Set(double index, double value)
+	{
+		ch(index, value);
+	}
 }

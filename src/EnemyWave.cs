@@ -119,14 +119,14 @@ public sealed class EnemyWave : SpriteActor {
 			return;
 		}
 		// Events 11 and 14 switch off the same set of objects that event 13 switches back on.
-		// Event 11 sets vb.adw where 13 and 14 set vb.sk.
+		// Event 11 sets vb.IsActive where 13 and 14 set vb.sk.
 		if (eventId == 11d) {
 			GameState.Timer = 1d;
 			GameState.Width = 1d;
 			SceneBase.va.ru[3] = 30d;
 			SceneBase.va.ro = SceneBase.lm / 2d;
 			SceneBase.va.rp = SceneBase.ln / 2d;
-			SceneBase.va.anw = 0d;
+			SceneBase.va.Pitch = 0d;
 			SceneBase.va.sd = SceneBase.bbs(SceneBase.bby(4d)) * 90;
 			SceneBase.aad();
 			SceneBase.bgq(GameState.Offset);
@@ -136,7 +136,7 @@ public sealed class EnemyWave : SpriteActor {
 					SceneBase.pg[i].bdg(StringTable.azv(1422431892));
 				}
 			}
-			SceneBase.vb.adw = 1d;
+			SceneBase.vb.IsActive = 1d;
 			SceneBase.vk.sk = 0d;
 			SceneBase.vh.sk = 0d;
 			SceneBase.vv.sk = 0d;
@@ -156,17 +156,17 @@ public sealed class EnemyWave : SpriteActor {
 			SceneBase.bbr(GameState.Cooldown);
 			SceneBase.bgs(GameState.Padding);
 			SceneBase.bgr(GameState.Charge);
-			SceneBase.va.anw = 89d;
-			SceneBase.va.amb = 4d;
-			SceneBase.va.amd = 0d;
-			SceneBase.va.ame = 1d;
+			SceneBase.va.Pitch = 89d;
+			SceneBase.va.BaseSpeed = 4d;
+			SceneBase.va.FreeMoveMode = 0d;
+			SceneBase.va.IsRetracting = 1d;
 			// These values set up SceneBase.va for event 13, placed GameState.Alpha past the
 			// centre on rp.
 			SceneBase.va.rs = 5120d;
 			SceneBase.va.sd = 90d;
 			SceneBase.va.ro = SceneBase.lm / 2d;
 			SceneBase.va.rp = SceneBase.ln / 2d + GameState.Alpha;
-			SceneBase.va.ans = 1d;
+			SceneBase.va.ShakeAmount = 1d;
 			SceneBase.vb.sk = 1d;
 			SceneBase.vk.sk = 1d;
 			SceneBase.vh.sk = 1d;
@@ -184,9 +184,9 @@ public sealed class EnemyWave : SpriteActor {
 		if (eventId == 14d) {
 			SceneBase.va.ro = SceneBase.lm / 2d;
 			SceneBase.va.rp = SceneBase.ln / 2d;
-			SceneBase.va.anw = 0d;
+			SceneBase.va.Pitch = 0d;
 			SceneBase.va.sd = 90d;
-			SceneBase.va.amd = 1d;
+			SceneBase.va.FreeMoveMode = 1d;
 			for (int i = 0; i < SceneBase.pg.Count; i++) {
 				if (SceneBase.pg[i].si == SceneBase.vn.sf) {
 					SceneBase.pg[i].bdg(StringTable.azv(1422431892));

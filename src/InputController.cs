@@ -31,20 +31,20 @@ public sealed class InputController : SpriteActor
             {
                 if (SceneBase.zn(GameState.Pulse + 1.0, 4.0) == this.LastSlot)
                 {
-                    SceneBase.vv.ase = -1.0;
+                    SceneBase.vv.glowPulse = -1.0;
                     // asq moves in steps of 256 with bounds 0 and 1536, which is six steps.
-                    SceneBase.vv.asq = SceneBase.bgh(0.0, SceneBase.vv.asq - 256.0, 1536.0);
+                    SceneBase.vv.targetLift = SceneBase.bgh(0.0, SceneBase.vv.targetLift - 256.0, 1536.0);
                     SceneBase.bgq(GameState.Gain);
                 }
                 if (SceneBase.zn(GameState.Pulse + 3.0, 4.0) == this.LastSlot)
                 {
-                    SceneBase.vv.ase = 1.0;
-                    SceneBase.vv.asq = SceneBase.bgh(0.0, SceneBase.vv.asq + 256.0, 1536.0);
+                    SceneBase.vv.glowPulse = 1.0;
+                    SceneBase.vv.targetLift = SceneBase.bgh(0.0, SceneBase.vv.targetLift + 256.0, 1536.0);
                     SceneBase.bgq(GameState.Threshold);
                 }
                 GameState.Pulse = this.LastSlot;
                 // Only reaching 0 fires the change to vx.
-                if (SceneBase.vv.asq == 0.0)
+                if (SceneBase.vv.targetLift == 0.0)
                 {
                     SceneBase.zf((SceneBase)SceneBase.vx, (Binding)1.0);
                 }
@@ -59,7 +59,7 @@ public sealed class InputController : SpriteActor
         {
             return;
         }
-        if (SceneBase.vk.apk == 1.0 || SceneBase.vv.sk == 0.0)
+        if (SceneBase.vk.blocking == 1.0 || SceneBase.vv.sk == 0.0)
         {
             return;
         }

@@ -228,16 +228,8 @@ public sealed class MainGame : Game
 
     public void SetWindowBorder(double chromeDebug)
     {
-        var form = (System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(this.Window.Handle);
         // Only exactly 0 gives a borderless window; any other value gives a fixed single border.
-        if (chromeDebug == 0)
-        {
-            form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-        }
-        else
-        {
-            form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-        }
+        this.Window.IsBorderless = chromeDebug == 0;
     }
 
     protected override void Update(GameTime gameTime)

@@ -18,8 +18,8 @@ public sealed class MainMenuItem : SpriteActor
 	public override void DrawHud()
 	{
 		bdg(StringTable.azv(1422431892));
-		// The second label appears only while both vk.apk and sk are nonzero.
-		if (SceneBase.vk.apk == 0.0 || sk == 0.0)
+		// The second label appears only while both vk.blocking and sk are nonzero.
+		if (SceneBase.vk.blocking == 0.0 || sk == 0.0)
 		{
 			return;
 		}
@@ -28,14 +28,14 @@ public sealed class MainMenuItem : SpriteActor
 
 	public override void Render()
 	{
-		if (SceneBase.vk.apk == 0.0)
+		if (SceneBase.vk.blocking == 0.0)
 		{
 			return;
 		}
 		// Linear filtering applies to this one draw; the anisotropic sampler is put back so later
 		// draws keep it.
 		MainGame.graphicsManager.GraphicsDevice.SamplerStates[0] = MainGame.LinearSampler;
-		SceneBase.bdx(SceneBase.vk.aqk);
+		SceneBase.bdx(SceneBase.vk.tint);
 		SceneBase.zj(ro, rp, 1024.0, ro, rp + 64.0, 0.0, SceneBase.zf((double)SceneBase.xl, GameState.Ammo), 1.0, 20.0);
 		SceneBase.bdx(SceneBase.qe);
 		MainGame.graphicsManager.GraphicsDevice.SamplerStates[0] = MainGame.AnisotropicSampler;

@@ -82,7 +82,7 @@ public sealed class PlanetScene : SceneBase
             this.rs = -1280.0 + SceneBase.bby(5120.0);
             this.TracksAlternate = 0.0;
             // TracksAlternate picks whether Draw takes its bearing from vs or from va.
-            if (SceneBase.bby(100.0) < SceneBase.vr.ake)
+            if (SceneBase.bby(100.0) < SceneBase.vr.Fraction)
             {
                 this.TracksAlternate = 1.0;
             }

@@ -245,11 +245,11 @@ public sealed class PlayerController : SceneBase
 			this.LoopIndex = 0.0;
 			while (this.LoopIndex < 5.0)
 			{
-				// Checks the keys for LoopIndex + 1 and stores index 0 to 4 in wd.auk. Only index
+				// Checks the keys for LoopIndex + 1 and stores index 0 to 4 in wd.Level. Only index
 				// 4 also calls zf on wd.
 				if ((bool)SceneBase.zh(SceneBase.bdf(SceneBase.bcb(this.LoopIndex + 1.0))))
 				{
-					SceneBase.wd.auk = this.LoopIndex;
+					SceneBase.wd.Level = this.LoopIndex;
 					if (this.LoopIndex == 4.0)
 					{
 						SceneBase.zf((SceneBase)SceneBase.wd, 1.0);
@@ -331,7 +331,7 @@ public sealed class PlayerController : SceneBase
 				SceneBase.zf((SceneBase)SceneBase.wd, 1.0);
 			}
 			// Each press plays HistoryF entry 0, 1, 2 in turn. The third press wraps to 0, sets
-			// vb.ado, stops the sway sound and halves BaseSpeed.
+			// vb.WarpEnabled, stops the sway sound and halves BaseSpeed.
 			if ((bool)SceneBase.zh(SceneBase.sz))
 			{
 				SceneBase.bgj(SceneBase.sz);
@@ -342,7 +342,7 @@ public sealed class PlayerController : SceneBase
 				if (this.WeaponIndex > 2.0)
 				{
 					this.WeaponIndex = 0.0;
-					SceneBase.vb.ado = 1.0;
+					SceneBase.vb.WarpEnabled = 1.0;
 					this.ShotReady = 0.0;
 					this.BaseSpeed /= 2.0;
 					SceneBase.bgr(GameState.Ramp);
@@ -622,7 +622,7 @@ public sealed class PlayerController : SceneBase
 				this.SwayPitch += this.SwaySpeed * this.SwayDirection * GameState.HalfValue;
 				this.SwayRoll -= this.SwaySpeed * this.SwayDirection * GameState.HalfValue;
 				// Sway swings between ±50. Each end sets HitFlag, which plays one sound unless
-				// vb.adw is 1 or ShotReady is 0.
+				// vb.IsActive is 1 or ShotReady is 0.
 				if (this.SwayPitch >= 50.0)
 				{
 					this.SwayRoll = -50.0;
@@ -637,14 +637,14 @@ public sealed class PlayerController : SceneBase
 					this.SwayDirection = 1.0;
 					this.HitFlag = 1.0;
 				}
-				if (SceneBase.vb.adw == 1.0)
+				if (SceneBase.vb.IsActive == 1.0)
 				{
 					this.HitFlag = 0.0;
 				}
 				if (this.ShotReady == 1.0 && this.HitFlag == 1.0)
 				{
-					// vk.apj chooses between the HistoryD and HistoryC sound sets.
-					if (SceneBase.vk.apj == 1.0)
+					// vk.touching chooses between the HistoryD and HistoryC sound sets.
+					if (SceneBase.vk.touching == 1.0)
 					{
 						SceneBase.bgq(GameState.HistoryD.ch(SceneBase.zv(GameState.Fade)));
 					}
@@ -681,7 +681,7 @@ public sealed class PlayerController : SceneBase
 
 			if (SceneBase.zn(this.BreathPhase, 360.0) > 170.0 && SceneBase.zn(this.BreathPhase, 360.0) < 190.0)
 			{
-				if (this.IsRetracting == 0.0 && this.FreeMoveMode == 0.0 && SceneBase.vb.adw == 0.0 && this.CanPlayStep == 1.0)
+				if (this.IsRetracting == 0.0 && this.FreeMoveMode == 0.0 && SceneBase.vb.IsActive == 0.0 && this.CanPlayStep == 1.0)
 				{
 					// CanPlayStep limits this to one sound per pass through the window and rearms
 					// outside it.
@@ -708,7 +708,7 @@ public sealed class PlayerController : SceneBase
 				+ SceneBase.bcb(SceneBase.bej(rp)) + StringTable.azv(1422433220)
 				+ SceneBase.bcb(SceneBase.bej(sd)) + StringTable.azv(1422433232)
 				+ SceneBase.bcb(SceneBase.bej(this.Pitch)) + StringTable.azv(1422433244);
-			SceneBase.lk = SceneBase.lk + StringTable.azv(1422433258) + SceneBase.bcb(SceneBase.vi.aiq) + StringTable.azv(1422433244);
+			SceneBase.lk = SceneBase.lk + StringTable.azv(1422433258) + SceneBase.bcb(SceneBase.vi.Progress) + StringTable.azv(1422433244);
 			SceneBase.lk = SceneBase.lk + StringTable.azv(1422433269) + SceneBase.bcs(SceneBase.qu) + StringTable.azv(1422433244);
 			SceneBase.lk = SceneBase.lk + StringTable.azv(1422433034) + SceneBase.bcb(GameState.Friction) + StringTable.azv(1422433244);
 			SceneBase.lk = SceneBase.lk + StringTable.azv(1422433051) + SceneBase.bcb(SceneBase.rg)
@@ -789,9 +789,9 @@ public sealed class PlayerController : SceneBase
 
 	public override void Render()
 	{
-		// Sway of 50 gives a tilt of 0.015625. Free mode and vb.ado hold the head level.
+		// Sway of 50 gives a tilt of 0.015625. Free mode and vb.WarpEnabled hold the head level.
 		this.HeadTilt = this.SwayPitch / 3200.0;
-		if (this.FreeMoveMode == 1.0 || SceneBase.vb.ado == 1.0)
+		if (this.FreeMoveMode == 1.0 || SceneBase.vb.WarpEnabled == 1.0)
 		{
 			this.HeadTilt = 0.0;
 		}

@@ -320,7 +320,7 @@ public sealed class RoadScene : SceneBase
         }
         if (phase == 0.0)
         {
-            if (Controller.Muted == 1.0)
+            if (Controller.IsActive == 1.0)
             {
                 return;
             }

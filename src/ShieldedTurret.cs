@@ -98,7 +98,7 @@ public sealed class ShieldedTurret : SpriteActor {
 	}
 	/// <summary>
 	/// Signal 0 clears Width and ScaleX, which the beam and spin checks read, and sets va.sd to 90
-	/// and va.anw to 0.
+	/// and va.Pitch to 0.
 	/// </summary>
 	public override void HandleSignal(double signal) {
 		if (signal == 0d) {
@@ -106,7 +106,7 @@ public sealed class ShieldedTurret : SpriteActor {
 			GameState.Width = 0d;
 			GameState.ScaleX = 0d;
 			SceneBase.va.sd = 90d;
-			SceneBase.va.anw = 0d;
+			SceneBase.va.Pitch = 0d;
 			return;
 		}
 		if (signal == 1d) {

@@ -111,7 +111,7 @@ public sealed class StarfieldScene : SceneBase
         if (eventId == 0.0 && GameState.Pitch == 0.0)
         {
             SceneBase.bgq(GameState.Attack);
-            SceneBase.vv.asq = 1024.0;
+            SceneBase.vv.targetLift = 1024.0;
             SceneBase.zf(0.0, 0.0, SceneBase.wi);
             GameState.Width = 1.0;
             SceneBase.va.ro = SceneBase.lm / 2.0;
@@ -140,7 +140,7 @@ public sealed class StarfieldScene : SceneBase
             SceneBase.va.ro = SceneBase.lm / 2.0 - GameState.Alpha / 2.0;
             SceneBase.va.rp = SceneBase.ln / 2.0;
             SceneBase.va.sd = 0.0;
-            SceneBase.va.anw = 0.0;
+            SceneBase.va.Pitch = 0.0;
             GameState.Pitch = 1.0;
             this.ru[0] = 30.0;
         }

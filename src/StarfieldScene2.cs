@@ -953,7 +953,7 @@ public sealed class StarfieldScene2 : SpriteActor
                     this.DrawX = bbq(this.DrawX, this.ro + SceneBase.bcw(this.FaceLength.ch(this.ParticleIndex) * this.WarpScale, this.FaceAngle.ch(this.ParticleIndex) + this.WarpPhase), this.FadeProgress.ch(this.ParticleIndex));
                     this.DrawY = bbq(this.DrawY, this.rp + SceneBase.bdi(this.FaceLength.ch(this.ParticleIndex) * this.WarpScale, this.FaceAngle.ch(this.ParticleIndex) + this.WarpPhase), this.FadeProgress.ch(this.ParticleIndex));
                 }
-                SceneBase.zf(SceneBase.va.anw);
+                SceneBase.zf(SceneBase.va.Pitch);
                 SceneBase.zh(SceneBase.va.sd + 90.0);
                 SceneBase.zg(this.DrawX, this.DrawY, this.DrawZ);
                 bool flag23 = this.ParticleTints.ce(this.ParticleIndex) != SceneBase.qe;

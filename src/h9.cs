@@ -154,7 +154,7 @@ public sealed class PlayScene : SceneBase
         {
             isTargeting = 1d;
             SceneBase.zf(SceneBase.qq);
-            SceneBase.bdx(SceneBase.vb.aer);
+            SceneBase.bdx(SceneBase.vb.ActiveColor);
             this.zg(
                 ro - radius,
                 rp - radius,
@@ -162,7 +162,7 @@ public sealed class PlayScene : SceneBase
                 ro + radius,
                 rp + radius,
                 128d,
-                SceneBase.zf((double)SceneBase.vb.aek, 0d),
+                SceneBase.zf((double)SceneBase.vb.FaceSprite, 0d),
                 (double)GameState.PositionX,
                 1d,
                 0d,
@@ -197,15 +197,15 @@ public sealed class PlayScene : SceneBase
             }
             SceneBase.zf(SceneBase.qr);
         }
-        // wd.auk is incremented once in each turret's Initialize.
-        if (SceneBase.wd.auk == 4d)
+        // wd.Level is incremented once in each turret's Initialize.
+        if (SceneBase.wd.Level == 4d)
         {
             SceneBase.zh(
-                SceneBase.wd.ro + SceneBase.wd.auu,
-                SceneBase.wd.rp + SceneBase.wd.auu,
+                SceneBase.wd.ro + SceneBase.wd.ResetDistance,
+                SceneBase.wd.rp + SceneBase.wd.ResetDistance,
                 1d,
-                SceneBase.wd.ro - SceneBase.wd.auu,
-                SceneBase.wd.rp - SceneBase.wd.auu,
+                SceneBase.wd.ro - SceneBase.wd.ResetDistance,
+                SceneBase.wd.rp - SceneBase.wd.ResetDistance,
                 1d,
                 SceneBase.zf((double)SceneBase.yj, 0d),
                 1d,
@@ -555,7 +555,7 @@ public sealed class RightTurret : SceneBase
     }
     public override void Initialize()
     {
-        SceneBase.wd.auk++;
+        SceneBase.wd.Level++;
         GameState.HistoryA.ch(0d, 1d);
         // The three turrets sit 512 pixels right of, above and left of the centre of lm by ln.
         // Each writes its own HistoryA slot: right 0, top 1, left 2.
@@ -569,7 +569,7 @@ public sealed class RightTurret : SceneBase
         // The sampler is switched to linear only for this draw and set back to anisotropic
         // afterwards, so later draws keep the anisotropic sampler.
         MainGame.graphicsManager.GraphicsDevice.SamplerStates[0] = MainGame.LinearSampler;
-        SceneBase.bdx(SceneBase.vk.aqk);
+        SceneBase.bdx(SceneBase.vk.tint);
         SceneBase.zh(
             ro - halfSize,rp - halfSize,rs,
             ro + halfSize,rp + halfSize,rs,
@@ -601,7 +601,7 @@ public sealed class TopTurret : SceneBase
     }
     public override void Initialize()
     {
-        SceneBase.wd.auk++;
+        SceneBase.wd.Level++;
         GameState.HistoryA.ch(1d,1d);
         ro = (double)SceneBase.lm / 2d;
         rp = (double)SceneBase.ln / 2 - 512;
@@ -610,9 +610,9 @@ public sealed class TopTurret : SceneBase
     {
         halfSize = 64d;
         rs = 1d;
-        // Top and left turrets are drawn only while vk.apk is 0; the right turret has no such
+        // Top and left turrets are drawn only while vk.blocking is 0; the right turret has no such
         // test.
-        if (SceneBase.vk.apk == 0d)
+        if (SceneBase.vk.blocking == 0d)
         {
             SceneBase.zh(
                 ro - halfSize,rp - halfSize,rs,
@@ -651,7 +651,7 @@ public sealed class LeftTurret : SceneBase
     }
     public override void Initialize()
     {
-        SceneBase.wd.auk++;
+        SceneBase.wd.Level++;
         GameState.HistoryA.ch(2d,1d);
         ro = (double)SceneBase.lm / 2 - 512;
         rp = (double)SceneBase.ln / 2d;
@@ -660,7 +660,7 @@ public sealed class LeftTurret : SceneBase
     {
         halfSize = 64d;
         rs = 1d;
-        if (SceneBase.vk.apk == 0d)
+        if (SceneBase.vk.blocking == 0d)
         {
             SceneBase.zh(
                 ro - halfSize,rp - halfSize,rs,
@@ -738,7 +738,7 @@ public sealed class Loader : SceneBase
         GameState.Spread = SceneBase.zf(StringTable.azv(1422433778),0,1);
         GameState.Offset = SceneBase.zf(StringTable.azv(1422433537),0,1);
         index = 0d;
-        // HistoryF slots 0..2 are read later by index: Boss uses va.ant (0 to 2) and Shockwave
+        // HistoryF slots 0..2 are read later by index: Boss uses va.WeaponIndex (0 to 2) and Shockwave
         // uses slot 1.
         while (index < 3d)
         {
@@ -1124,18 +1124,18 @@ public sealed class Boss : SceneBase
     {
         if (eventId == 0d)
         {
-            SceneBase.va.anr = 8d;
+            SceneBase.va.FireFlash = 8d;
             GameState.ScaleY = 1d;
-            SceneBase.bgq(GameState.HistoryF.ch(SceneBase.va.ant));
-            SceneBase.va.ant++;
+            SceneBase.bgq(GameState.HistoryF.ch(SceneBase.va.WeaponIndex));
+            SceneBase.va.WeaponIndex++;
             // ant is incremented before this check, so the reset happens on the third call. ant
             // also indexes HistoryF, which Loader fills only for indices 0 to 2.
-            if (SceneBase.va.ant > 2d)
+            if (SceneBase.va.WeaponIndex > 2d)
             {
-                SceneBase.va.ant = 0d;
-                SceneBase.vb.ado = 1d;
-                SceneBase.va.anu = 0d;
-                SceneBase.va.amb = SceneBase.va.amb / 2d;
+                SceneBase.va.WeaponIndex = 0d;
+                SceneBase.vb.WarpEnabled = 1d;
+                SceneBase.va.ShotReady = 0d;
+                SceneBase.va.BaseSpeed = SceneBase.va.BaseSpeed / 2d;
             }
         }
     }
@@ -1145,15 +1145,15 @@ public sealed class Boss : SceneBase
         {
             SceneBase.aad();
             GameState.Width = 0d;
-            SceneBase.va.anw = 0d;
+            SceneBase.va.Pitch = 0d;
             // Alarm 0 puts va back (amb from amc, centred position, anw 0), sets sk to 1 on each
             // listed object and then calls bbh on this instance.
-            SceneBase.va.amb = SceneBase.va.amc;
+            SceneBase.va.BaseSpeed = SceneBase.va.CurrentSpeed;
             SceneBase.va.sd = 90d;
             SceneBase.va.ro = (double)SceneBase.lm / 2d;
             SceneBase.va.rp = (double)SceneBase.ln / 2d;
-            SceneBase.va.anu = 1d;
-            SceneBase.va.amp = 1d;
+            SceneBase.va.ShotReady = 1d;
+            SceneBase.va.BreathRate = 1d;
             SceneBase.zf(0d, 0d, SceneBase.wc);
             SceneBase.vk.sk = 1d;
             SceneBase.vh.sk = 1d;
@@ -1162,7 +1162,7 @@ public sealed class Boss : SceneBase
             SceneBase.wd.sk = 1d;
             SceneBase.vt.sk = 1d;
             SceneBase.wi.sk = 1d;
-            SceneBase.vb.ado = 0d;
+            SceneBase.vb.WarpEnabled = 0d;
             SceneBase.zf((SceneBase)SceneBase.vb,3d);
             bbh();
         }
@@ -1191,14 +1191,14 @@ public sealed class Boss : SceneBase
                 elapsed = 0d;
                 SceneBase.zf(0d, 0d, SceneBase.wa);
             }
-            if (SceneBase.va.anw < -60d)
+            if (SceneBase.va.Pitch < -60d)
             {
                 if (GameState.Width == 0d)
                 {
-                    SceneBase.va.anr = 1.5d;
+                    SceneBase.va.FireFlash = 1.5d;
                 }
                 GameState.Width = 1d;
-                SceneBase.va.anw = -89d;
+                SceneBase.va.Pitch = -89d;
                 phase = 1d;
             }
             if (phase == 1d)
@@ -1230,19 +1230,19 @@ public sealed class Boss : SceneBase
         {
             SceneBase.bgm(
                 0d,
-                (double)GameState.ScaleY / SceneBase.bce(3d - SceneBase.va.ant),
-                (double)GameState.ScaleY / SceneBase.bce(3d - SceneBase.va.ant)
+                (double)GameState.ScaleY / SceneBase.bce(3d - SceneBase.va.WeaponIndex),
+                (double)GameState.ScaleY / SceneBase.bce(3d - SceneBase.va.WeaponIndex)
             );
-            SceneBase.va.amp = SceneBase.zl(SceneBase.va.amp,2d,0.005d * GameState.HalfValue);
+            SceneBase.va.BreathRate = SceneBase.zl(SceneBase.va.BreathRate,2d,0.005d * GameState.HalfValue);
             elapsed += 1d * GameState.HalfValue;
-            // The wait grows with va.ant: 90 steps before the first trigger, then 120, then 150.
-            // The third trigger pushes ant past 2, which resets it and sets vb.ado, so phase 1
+            // The wait grows with va.WeaponIndex: 90 steps before the first trigger, then 120, then 150.
+            // The third trigger pushes ant past 2, which resets it and sets vb.WarpEnabled, so phase 1
             // begins after about 360 steps at HalfValue 1.
-            if (elapsed > 30d * (3d + SceneBase.va.ant))
+            if (elapsed > 30d * (3d + SceneBase.va.WeaponIndex))
             {
                 elapsed = 0d;
                 this.OnTrigger(0d);
-                if (SceneBase.vb.ado == 1d)
+                if (SceneBase.vb.WarpEnabled == 1d)
                 {
                     phase = 1d;
                 }
@@ -1252,10 +1252,10 @@ public sealed class Boss : SceneBase
         {
             SceneBase.bgm(
                 0d,
-                (double)GameState.ScaleY / SceneBase.bce(4d - SceneBase.va.ant),
-                (double)GameState.ScaleY / SceneBase.bce(4d - SceneBase.va.ant)
+                (double)GameState.ScaleY / SceneBase.bce(4d - SceneBase.va.WeaponIndex),
+                (double)GameState.ScaleY / SceneBase.bce(4d - SceneBase.va.WeaponIndex)
             );
-            SceneBase.va.amp = SceneBase.zl(SceneBase.va.amp,2d,0.005d * GameState.HalfValue);
+            SceneBase.va.BreathRate = SceneBase.zl(SceneBase.va.BreathRate,2d,0.005d * GameState.HalfValue);
             elapsed += 1d * GameState.HalfValue;
             if (elapsed > 390d)
             {
@@ -1276,7 +1276,7 @@ public sealed class Boss : SceneBase
             {
                 if (SceneBase.zk(
                     (double)SceneBase.va.sd,
-                    (double)SceneBase.va.anw,
+                    (double)SceneBase.va.Pitch,
                     (double)SceneBase.bdz(
                         (double)SceneBase.va.ro,(double)SceneBase.va.rp,
                         (double)SceneBase.lm / 2d,
@@ -1326,10 +1326,10 @@ public sealed class Boss : SceneBase
                 * range;
             // Each step closes a fifth of the gap between anw and targetAngle, so the approach
             // slows as the two converge instead of moving at a fixed rate.
-            SceneBase.va.anw = SceneBase.zl(
-                SceneBase.va.anw,
+            SceneBase.va.Pitch = SceneBase.zl(
+                SceneBase.va.Pitch,
                 targetAngle,
-                (double)SceneBase.bce(SceneBase.va.anw - targetAngle) / 5d
+                (double)SceneBase.bce(SceneBase.va.Pitch - targetAngle) / 5d
             );
             // sd also moves a fifth of the zp result per step, the same easing as anw.
             SceneBase.va.sd = SceneBase.va.sd + (double)SceneBase.zp(sd,SceneBase.va.sd) / 5d;
@@ -1463,16 +1463,16 @@ public sealed class HealthPickup : SpriteActor
     public override void RenderOverlay()
     {
         this.bdg(StringTable.azv(1422431892));
-        // bdg runs in every case. The overlay call is skipped while vk.apk is 0 or sk is 0.
-        if (SceneBase.vk.apk == 0d || sk == 0d) return;
+        // bdg runs in every case. The overlay call is skipped while vk.blocking is 0 or sk is 0.
+        if (SceneBase.vk.blocking == 0d || sk == 0d) return;
         this.zf(StringTable.azv(1422431504),0d,0d,64d,0d);
     }
     public override void Render()
     {
-        if (SceneBase.vk.apk == 0d) return;
+        if (SceneBase.vk.blocking == 0d) return;
         // This uses the same linear-then-anisotropic sampler switch as RightTurret.
         MainGame.graphicsManager.GraphicsDevice.SamplerStates[0] = MainGame.LinearSampler;
-        SceneBase.bdx(SceneBase.vk.aqk);
+        SceneBase.bdx(SceneBase.vk.tint);
         SceneBase.zj(
             ro,rp,1024d,
             ro + 64d,rp,0d,

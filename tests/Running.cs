@@ -1,0 +1,36 @@
+using System;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the real MainGame in this process (under Xvfb) and steps it frame by frame.
+/// </summary>
+public static class Running
+{
+    /// <summary>Makes a new game with the given settings file text, not yet started.</summary>
+    public static MainGame Create(string ini = null)
+    {
+        if (ini != null) System.IO.File.WriteAllText("videoSettings.ini", ini);
+        else System.IO.File.Delete("videoSettings.ini");
+        GameState.TertiaryBinding = (Binding)0.0;
+        SceneBase.room = -1;
+        SceneBase.bgn(0);
+        return new MainGame();
+    }
+
+    /// <summary>Starts a new game from the first room and runs its first frame.</summary>
+    public static MainGame Start(string ini = null)
+    {
+        MainGame game = Create(ini);
+        game.RunOneFrame();
+        return game;
+    }
+
+    /// <summary>Runs frames until the condition holds, failing after the limit.</summary>
+    public static void Until(MainGame game, Func<bool> condition, int limit = 2000)
+    {
+        for (int frame = 0; frame < limit && !condition(); frame++) game.RunOneFrame();
+        Assert.True(condition(), "condition not reached in " + limit + " frames");
+    }
+}
