@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,6 +14,10 @@ public static class Running
     {
         if (ini != null) System.IO.File.WriteAllText("videoSettings.ini", ini);
         else System.IO.File.Delete("videoSettings.ini");
+        // A process runs one game in play; the next test's game gets fresh sampler states, as
+        // a new process would.
+        MainGame.AnisotropicSampler = new SamplerState { Filter = TextureFilter.Anisotropic, MaxAnisotropy = 8 };
+        MainGame.LinearSampler = new SamplerState { Filter = TextureFilter.Point, MaxAnisotropy = 8 };
         GameState.TertiaryBinding = (Binding)0.0;
         SceneBase.room = -1;
         SceneBase.bgn(0);
