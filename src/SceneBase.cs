@@ -214,10 +214,14 @@ public partial class SceneBase
 		return pg.Exists(inst => inst.live && inst.sf == obj.sf);
 	}
 
+	// An object reference stands for every instance of its object; any other instance for itself.
 	static List<SceneBase> InstancesOf(SceneBase obj)
 	{
-		if (obj.live) return new List<SceneBase> { obj };
-		return pg.FindAll(inst => inst.sf == obj.sf);
+		foreach (System.Reflection.FieldInfo field in typeof(SceneBase).GetFields())
+		{
+			if (field.IsStatic && field.GetValue(null) == obj) return pg.FindAll(inst => inst.sf == obj.sf);
+		}
+		return new List<SceneBase> { obj };
 	}
 
 	/// <summary>User event n on the instance, or on every instance of an object.</summary>
@@ -284,6 +288,11 @@ public partial class SceneBase
 		{
 			room = pendingRoom;
 			pendingRoom = -1;
+			// The view: the HUD overlays fill the window, and prompts sit at its centre.
+			GameState.Checkpoint = GameState.Armor;
+			GameState.Distance = GameState.Damage;
+			GameState.Multiplier = GameState.Armor / 2;
+			GameState.Combo = GameState.Damage / 2;
 			foreach (SceneBase inst in pg.ToArray()) inst.bbh();
 			foreach (Type type in rooms[(int)room])
 			{

@@ -21,7 +21,9 @@ public static class Running
         GameState.TertiaryBinding = (Binding)0.0;
         SceneBase.room = -1;
         SceneBase.bgn(0);
-        return new MainGame();
+        MainGame game = new MainGame();
+        game.IsFixedTimeStep = false;
+        return game;
     }
 
     /// <summary>Starts a new game from the first room and runs its first frame.</summary>
