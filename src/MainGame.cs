@@ -61,6 +61,14 @@ public sealed class MainGame : Game
         graphicsManager = new GraphicsDeviceManager(this);
         graphicsManager.PreferMultiSampling = true;
         graphicsManager.SynchronizeWithVerticalRetrace = true;
+        // Before a device exists MonoGame asks for 32 samples, more than OpenGL drivers offer (Mesa
+        // llvmpipe under Xvfb has 4), so no window or GL context is made. With 4, Mesa leaves some
+        // multisampled render targets incomplete (the bloom's scene target draws black), so the
+        // device is made without multisampling.
+        graphicsManager.PreparingDeviceSettings += (sender, e) =>
+        {
+            e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 0;
+        };
 
         // Initialize graphics settings
         GameState.Health = 1.0;
@@ -149,6 +157,9 @@ public sealed class MainGame : Game
         if (kbstate.IsKeyDown(Keys.Escape) ||
             padstate.Buttons.Back == ButtonState.Pressed) { this.Exit(); }
 
+        // With AAmode 0 there is no post-processor for the keys below to change.
+        if (gameFade == null) { return; }
+
         // Cycle through the presets
         if (padstate.Buttons.A == ButtonState.Pressed &&
             oldpadstate.Buttons.A != ButtonState.Pressed ||
@@ -236,6 +247,7 @@ public sealed class MainGame : Game
     {
         // Check for exit
         if (GameState.TertiaryBinding == 1) { this.Exit(); }
+        updateControls();
 
         // Check for trial mode
         if (GameState.Caption != "Trial")

@@ -105,7 +105,9 @@ public sealed partial class PostProcessor : DrawableGameComponent
         parameters[StringTable.Get(1422432644)].SetValue(GetPreset().Bias);
         parameters[StringTable.Get(1422432670)].SetValue(GetPreset().Limit);
 
-        GraphicsDevice.Textures[1] = sceneTarget;
+        // Applying the pass binds every sampler slot from the effect's own texture parameters, so
+        // the scene reaches slot 1 through the combine effect's BaseTexture parameter.
+        parameters["BaseTexture"].SetValue(sceneTarget);
         Viewport viewport = GraphicsDevice.Viewport;
         DrawQuad(halfTargetA, viewport.Width, viewport.Height, combineEffect, BlurPass.Combined);
     }

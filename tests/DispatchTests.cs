@@ -31,7 +31,7 @@ public class DispatchTests
             Running.Until(game, () => screen.Message != string.Empty, 100);
             Assert.Equal(-1, screen.ru[0]);
             screen.Message = string.Empty;
-            for (int frame = 0; frame < 100; frame++) game.RunOneFrame();
+            Running.Steps(game, 60);
             Assert.Equal(string.Empty, screen.Message);
         }
     }

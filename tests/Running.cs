@@ -34,10 +34,20 @@ public static class Running
         return game;
     }
 
-    /// <summary>Runs frames until the condition holds, failing after the limit.</summary>
+    /// <summary>Runs game steps, without drawing, until the condition holds or the limit.</summary>
     public static void Until(MainGame game, Func<bool> condition, int limit = 2000)
     {
-        for (int frame = 0; frame < limit && !condition(); frame++) game.RunOneFrame();
+        for (int frame = 0; frame < limit && !condition(); frame++) Steps(game, 1);
         Assert.True(condition(), "condition not reached in " + limit + " frames");
+    }
+
+    /// <summary>Runs the given number of game steps without drawing.</summary>
+    public static void Steps(MainGame game, int count)
+    {
+        for (int frame = 0; frame < count; frame++)
+        {
+            game.SuppressDraw();
+            game.RunOneFrame();
+        }
     }
 }

@@ -20,12 +20,13 @@ public class StartTests
     [Fact]
     public void SettingsAreClampedAndWrittenBack()
     {
-        // The game is only constructed: MainGame reads the settings there.
-        Running.Create("[Video]\nAAmode=5\ngamma=250\n");
-        Assert.Equal(2, GameState.Speed);
-        Assert.Equal(1, GameState.Health);
-        string written = File.ReadAllText("videoSettings.ini");
-        Assert.Contains("screenWidth=800", written);
-        Assert.Contains("AAmode=5", written);
+        using (MainGame game = Running.Start("[Video]\nAAmode=5\ngamma=250\n"))
+        {
+            Assert.Equal(2, GameState.Speed);
+            Assert.Equal(1, GameState.Health);
+            string written = File.ReadAllText("videoSettings.ini");
+            Assert.Contains("screenWidth=800", written);
+            Assert.Contains("AAmode=5", written);
+        }
     }
 }
