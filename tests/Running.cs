@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
@@ -18,6 +19,8 @@ public static class Running
         // a new process would.
         MainGame.AnisotropicSampler = new SamplerState { Filter = TextureFilter.Anisotropic, MaxAnisotropy = 8 };
         MainGame.LinearSampler = new SamplerState { Filter = TextureFilter.Point, MaxAnisotropy = 8 };
+        // Disposing an earlier game shut MonoGame's audio down; a new process would have it.
+        typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController").GetMethod("EnsureInitialized").Invoke(null, null);
         GameState.TertiaryBinding = (Binding)0.0;
         SceneBase.room = -1;
         SceneBase.bgn(0);
