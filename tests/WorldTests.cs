@@ -1,0 +1,71 @@
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+public class WorldTests : System.IDisposable
+{
+    public void Dispose() { SceneBase.testKeyboard = null; }
+
+    static MainGame StartInMainRoom()
+    {
+        MainGame game = Running.Start();
+        Running.Until(game, () => SceneBase.room == SceneBase.wt);
+        return game;
+    }
+
+    [Fact]
+    public void TopTurretSetsItsSlotWhenThePlayersAlarmCreatesIt()
+    {
+        using (MainGame game = StartInMainRoom())
+        {
+            Assert.Equal(0, GameState.HistoryA.ch(1));
+            SceneBase.va.ru[0] = 1;
+            Running.Until(game, () => SceneBase.zf((SceneBase)SceneBase.vt) == 1, 5);
+            Assert.Equal(1, GameState.HistoryA.ch(1));
+            Assert.Equal(1, SceneBase.wd.Level);
+        }
+    }
+
+    [Fact]
+    public void TrialPromptWithTwoSlotsSetOffersBuyAndTheGameStaysUnpaid()
+    {
+        using (MainGame game = StartInMainRoom())
+        {
+            PlayScene play = (PlayScene)SceneBase.pg.Find(inst => inst is PlayScene);
+            GameState.HistoryA.ch(0, 1);
+            GameState.HistoryA.ch(2, 1);
+            GameState.Width = 0;
+            Running.Steps(game, 1);
+            Assert.Equal(1, play.isTargeting);
+            SceneBase.testKeyboard = new KeyboardState(Keys.X);
+            Running.Steps(game, 2);
+            Assert.True(GameState.PrimaryBinding);
+            Assert.True(Guide.IsTrialMode);
+        }
+    }
+
+    [Fact]
+    public void ShockwaveAlarmsLeadToTheEndingRoom()
+    {
+        using (MainGame game = StartInMainRoom())
+        {
+            SceneBase.zf(0, 0, SceneBase.wh);
+            Running.Until(game, () => SceneBase.room == SceneBase.ws, 1000);
+            Assert.Contains(SceneBase.pg, inst => inst is SpinningRing);
+        }
+    }
+
+    [Fact]
+    public void MessageScreenKeyReturnsToTheMainRoomWithRadiusOne()
+    {
+        using (MainGame game = StartInMainRoom())
+        {
+            GameState.Radius = 0;
+            SceneBase.bgn(SceneBase.NextRoom);
+            Running.Until(game, () => SceneBase.pg.Exists(inst => inst is MessageScreen), 5);
+            SceneBase.testKeyboard = new KeyboardState(Keys.Escape);
+            Running.Until(game, () => SceneBase.room == SceneBase.wt, 5);
+            Assert.Equal(1, GameState.Radius);
+        }
+    }
+}
