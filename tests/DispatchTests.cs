@@ -2,17 +2,10 @@ using Xunit;
 
 public class DispatchTests
 {
-    static MainGame StartInMainRoom()
-    {
-        MainGame game = Running.Start();
-        Running.Until(game, () => SceneBase.room == SceneBase.wt);
-        return game;
-    }
-
     [Fact]
     public void UserEventSentAsOnTriggerReachesTheDronesHandleEvent()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             Drone drone = SceneBase.CreateInstance(0, 0, SceneBase.DroneObject);
             drone.ShowHalo = 0;
@@ -25,7 +18,7 @@ public class DispatchTests
     [Fact]
     public void AlarmFiresItsEventOnce()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             MessageScreen screen = SceneBase.zf(0, 0, new MessageScreen());
             Running.Until(game, () => screen.Message != string.Empty, 100);
@@ -39,7 +32,7 @@ public class DispatchTests
     [Fact]
     public void CreateInstanceRunsDefaultsAndInitializeBeforeReturning()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             Drone drone = SceneBase.CreateInstance(10, 20, SceneBase.DroneObject);
             Assert.Equal(StringTable.azv(1422430978), drone.ObjectName);

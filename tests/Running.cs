@@ -37,6 +37,14 @@ public static class Running
         return game;
     }
 
+    /// <summary>Starts a new game and runs it until the Loader has gone to the main room.</summary>
+    public static MainGame StartInMainRoom()
+    {
+        MainGame game = Start();
+        Until(game, () => SceneBase.room == SceneBase.wt);
+        return game;
+    }
+
     /// <summary>Runs game steps, without drawing, until the condition holds or the limit.</summary>
     public static void Until(MainGame game, Func<bool> condition, int limit = 2000)
     {

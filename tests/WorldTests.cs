@@ -6,17 +6,10 @@ public class WorldTests : System.IDisposable
 {
     public void Dispose() { SceneBase.testKeyboard = null; }
 
-    static MainGame StartInMainRoom()
-    {
-        MainGame game = Running.Start();
-        Running.Until(game, () => SceneBase.room == SceneBase.wt);
-        return game;
-    }
-
     [Fact]
     public void TopTurretSetsItsSlotWhenThePlayersAlarmCreatesIt()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             Assert.Equal(0, GameState.HistoryA.ch(1));
             SceneBase.va.ru[0] = 1;
@@ -29,7 +22,7 @@ public class WorldTests : System.IDisposable
     [Fact]
     public void TrialPromptWithTwoSlotsSetOffersBuyAndTheGameStaysUnpaid()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             PlayScene play = (PlayScene)SceneBase.pg.Find(inst => inst is PlayScene);
             GameState.HistoryA.ch(0, 1);
@@ -47,7 +40,7 @@ public class WorldTests : System.IDisposable
     [Fact]
     public void ShockwaveAlarmsLeadToTheEndingRoom()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             SceneBase.zf(0, 0, SceneBase.wh);
             Running.Until(game, () => SceneBase.room == SceneBase.ws, 1000);
@@ -58,7 +51,7 @@ public class WorldTests : System.IDisposable
     [Fact]
     public void MessageScreenKeyReturnsToTheMainRoomWithRadiusOne()
     {
-        using (MainGame game = StartInMainRoom())
+        using (MainGame game = Running.StartInMainRoom())
         {
             GameState.Radius = 0;
             SceneBase.bgn(SceneBase.NextRoom);
