@@ -555,19 +555,18 @@ public partial class SceneBase
 	public static void bcj(double value) { }
 	public static void beg(double cursor) { }
 
-	// ---- per-instance wall segments ----
-	public List<double[]> segments = new List<double[]>();
-	public static int us;
-	public static double[] ut = new double[0], uu = new double[0], uv = new double[0], uw = new double[0];
+	// ---- per-instance wall segments: us of them, from (ut, uu) to (uv, uw) ----
+	public int us;
+	public double[] ut = new double[0], uu = new double[0], uv = new double[0], uw = new double[0];
 
 	/// <summary>The wall script: 1892 clears this instance's segments, 1907 tests them against va.</summary>
 	public Binding bdg(string command)
 	{
-		if (command == StringTable.azv(1422431892)) segments.Clear();
+		if (command == StringTable.azv(1422431892)) us = 0;
 		if (command != StringTable.azv(1422431907)) return false;
-		foreach (double[] s in segments)
+		for (int i = 0; i < us; i++)
 		{
-			if (zf(s[0], s[1], s[2], s[3], va, 1, 1) > 0) return true;
+			if (zf(ut[i], uu[i], uv[i], uw[i], va, 1, 1) > 0) return true;
 		}
 		return false;
 	}
@@ -575,8 +574,24 @@ public partial class SceneBase
 	/// <summary>Adds a segment: 1504 relative to this instance, 1919 in room coordinates.</summary>
 	public void zf(string command, double x1, double y1, double x2, double y2)
 	{
-		if (command == StringTable.azv(1422431504)) segments.Add(new[] { ro + x1, rp + y1, ro + x2, rp + y2 });
-		if (command == StringTable.azv(1422431919)) segments.Add(new[] { x1, y1, x2, y2 });
+		if (command == StringTable.azv(1422431504)) AddSegment(ro + x1, rp + y1, ro + x2, rp + y2);
+		if (command == StringTable.azv(1422431919)) AddSegment(x1, y1, x2, y2);
+	}
+
+	void AddSegment(double x1, double y1, double x2, double y2)
+	{
+		if (us == ut.Length)
+		{
+			Array.Resize(ref ut, us * 2 + 8);
+			Array.Resize(ref uu, ut.Length);
+			Array.Resize(ref uv, ut.Length);
+			Array.Resize(ref uw, ut.Length);
+		}
+		ut[us] = x1;
+		uu[us] = y1;
+		uv[us] = x2;
+		uw[us] = y2;
+		us++;
 	}
 
 	/// <summary>Half the side of the player's collision mask (sprite xm).</summary>

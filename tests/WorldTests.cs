@@ -61,4 +61,20 @@ public class WorldTests : System.IDisposable
             Assert.Equal(1, GameState.Radius);
         }
     }
+
+    [Fact]
+    public void RotatingBarrierStopsThePlayerWalkingIntoIt()
+    {
+        using (MainGame game = Running.StartInMainRoom())
+        {
+            SceneBase.pg.Find(inst => inst is TitleMenu).bbh();
+            GameState.Width = 0;
+            SceneBase.va.ro = 6050;
+            SceneBase.va.rp = 5120;
+            SceneBase.va.sd = 0;
+            SceneBase.testKeyboard = new KeyboardState(Keys.Up);
+            Running.Steps(game, 60);
+            Assert.InRange(SceneBase.va.ro, 6100, 6144);
+        }
+    }
 }
