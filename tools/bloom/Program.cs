@@ -5,8 +5,7 @@ using System.IO;
 /// Writes the bloom effects PostProcessor loads (the XNA Bloom sample's three passes) into the
 /// folder given as the first argument (the repository's Content folder). Files and effect
 /// parameters are named by the text StringTable gives for their ids, the id's own digits (see
-/// shared/notes/strings-roles.md). With --glsl the GLSL of each effect is written beside it, for
-/// glslangValidator. From the repository root:
+/// shared/notes/strings-roles.md). From the repository root:
 ///     dotnet run --project tools/bloom -- Content
 /// </summary>
 public static class Program
@@ -18,7 +17,7 @@ public static class Program
     {
         if (args.Length == 0)
         {
-            Console.Error.WriteLine("usage: BloomContent OUTPUT_FOLDER [--glsl]");
+            Console.Error.WriteLine("usage: BloomContent OUTPUT_FOLDER");
             return 2;
         }
         Directory.CreateDirectory(args[0]);
@@ -32,7 +31,6 @@ public static class Program
     {
         byte[] bytes = effect.Xnb();
         File.WriteAllBytes(Path.Combine(args[0], name + ".xnb"), bytes);
-        if (Array.IndexOf(args, "--glsl") >= 0) File.WriteAllText(Path.Combine(args[0], name + ".frag"), effect.Glsl());
         Console.WriteLine(name + ".xnb " + effect.Technique + " " + bytes.Length + " bytes");
     }
 
