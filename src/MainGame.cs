@@ -157,9 +157,6 @@ public sealed class MainGame : Game
         if (kbstate.IsKeyDown(Keys.Escape) ||
             padstate.Buttons.Back == ButtonState.Pressed) { this.Exit(); }
 
-        // With AAmode 0 there is no post-processor for the keys below to change.
-        if (gameFade == null) { return; }
-
         // Cycle through the presets
         if (padstate.Buttons.A == ButtonState.Pressed &&
             oldpadstate.Buttons.A != ButtonState.Pressed ||
@@ -247,7 +244,6 @@ public sealed class MainGame : Game
     {
         // Check for exit
         if (GameState.TertiaryBinding == 1) { this.Exit(); }
-        updateControls();
 
         // Check for trial mode
         if (GameState.Caption != "Trial")

@@ -65,6 +65,16 @@ public class InputTests : System.IDisposable
 	}
 
 	[Fact]
+	public void EscapeOnTheTitleEndsTheGame()
+	{
+		using (MainGame game = Running.StartInMainRoom())
+		{
+			Press(game, Keys.Escape);
+			Assert.True(GameState.TertiaryBinding);
+		}
+	}
+
+	[Fact]
 	public void UpArrowWalksAndAWallStops()
 	{
 		using (MainGame game = OpenMenu())
