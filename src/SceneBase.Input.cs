@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
@@ -289,9 +290,13 @@ public partial class SceneBase
 	public static Binding bbb() { return false; }
 	public static string bbc() { return string.Empty; }
 
-	/// <summary>show_message, written to the console so a headless run never waits.</summary>
-	public static void beu(string text) { Console.WriteLine(text); }
-	public static void ShowMessage(string title, string text) { Console.WriteLine(title + ": " + text); }
+	/// <summary>show_message: a modal box over the game window that waits for its button.</summary>
+	public static void beu(string text) { ShowMessage(game.Window.Title, text); }
+	public static void ShowMessage(string title, string text) { SDL_ShowSimpleMessageBox(0x40, title, text, game.Window.Handle); }
+
+	/// <summary>SDL2's message box (0x40: information), from the library MonoGame DesktopGL loads, by its soname.</summary>
+	[DllImport("libSDL2-2.0.so.0")]
+	static extern int SDL_ShowSimpleMessageBox(uint flags, [MarshalAs(UnmanagedType.LPUTF8Str)] string title, [MarshalAs(UnmanagedType.LPUTF8Str)] string message, IntPtr window);
 
 	public static void bgq(double sound) { start(sound, false); }
 	public static void PlaySound(double sound) { bgq(sound); }
