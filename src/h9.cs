@@ -383,6 +383,7 @@ public sealed class PlayScene : SceneBase
         {
             SceneBase.zk(1d);
             SceneBase.zl(1d);
+            SceneBase.zf(GameState.Damping, GameState.Elasticity, GameState.PlayerName);
             SceneBase.zk(0d);
             SceneBase.zl(0d);
         }
@@ -391,6 +392,7 @@ public sealed class PlayScene : SceneBase
             SceneBase.bdx(SceneBase.bbp(128d, 128d, 128d));
             SceneBase.zk(1d);
             SceneBase.zl(1d);
+            SceneBase.zf(GameState.Damping, GameState.Elasticity, GameState.LevelName);
             SceneBase.zk(0d);
             SceneBase.zl(0d);
         }

@@ -115,4 +115,29 @@ public class DrawTests
 			Assert.True(pixels[300 * 800 + 400].G > 200);
 		}
 	}
+
+	[Fact]
+	public void PlaySceneDrawsItsHudTextsAtTheCentreTheSecondInGrey()
+	{
+		using (MainGame game = Running.StartInMainRoom())
+		{
+			PlayScene play = (PlayScene)SceneBase.pg.Find(inst => inst is PlayScene);
+			Color[] none = Frame(game, play.Render);
+			GameState.PlayerName = StringTable.azv(1422433165);
+			Color[] player = Frame(game, play.Render);
+			GameState.PlayerName = string.Empty;
+			GameState.LevelName = StringTable.azv(1422433165);
+			Color[] level = Frame(game, play.Render);
+			GameState.LevelName = string.Empty;
+			Func<Color[], Func<Color, bool>, bool> text = (pixels, colour) =>
+			{
+				for (int y = 290; y < 310; y++)
+					for (int x = 300; x < 500; x++)
+						if (pixels[y * 800 + x] != none[y * 800 + x] && colour(pixels[y * 800 + x])) return true;
+				return false;
+			};
+			Assert.True(text(player, c => c == Color.White));
+			Assert.True(text(level, c => c.R == 128 && c.G == 128 && c.B == 128));
+		}
+	}
 }
