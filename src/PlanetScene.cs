@@ -90,7 +90,7 @@ public sealed class PlanetScene : SceneBase
             this.TintColor = SceneBase.zf(SceneBase.bbp(224.0, 64.0, 64.0), SceneBase.bbp(64.0, 224.0, 64.0), SceneBase.bbp(64.0, 64.0, 224.0), SceneBase.bbp(224.0, 224.0, 64.0));
             // Each channel of the chosen tint is shifted by -32 + bby(64) and passed to bgh with 0
             // and 255 as bounds.
-            this.TintColor = SceneBase.bbp(SceneBase.bgh(0.0, SceneBase.zf(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0), SceneBase.bgh(0.0, SceneBase.zf(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0), SceneBase.bgh(0.0, SceneBase.zf(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0));
+            this.TintColor = SceneBase.bbp(SceneBase.bgh(0.0, SceneBase.zf(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0), SceneBase.bgh(0.0, SceneBase.zg(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0), SceneBase.bgh(0.0, SceneBase.zh(this.TintColor) - 32.0 + SceneBase.bby(64.0), 255.0));
         }
         else if (eventId == 5.0)
         {

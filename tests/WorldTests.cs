@@ -1,3 +1,4 @@
+using System.Linq;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -75,6 +76,19 @@ public class WorldTests : System.IDisposable
             SceneBase.testKeyboard = new KeyboardState(Keys.Up);
             Running.Steps(game, 60);
             Assert.InRange(SceneBase.va.ro, 6100, 6144);
+        }
+    }
+
+    [Fact]
+    public void PlanetTintKeepsTheHueOfItsChosenColour()
+    {
+        using (MainGame game = Running.StartInMainRoom())
+        {
+            PlanetScene planet = SceneBase.zf(0, 0, new PlanetScene());
+            planet.HandleEvent(0);
+            double[] channels = { SceneBase.zf(planet.TintColor), SceneBase.zg(planet.TintColor), SceneBase.zh(planet.TintColor) };
+            // Each chosen tint has channels 160 apart; shifts of up to 32 each leave them 96 apart.
+            Assert.True(channels.Max() - channels.Min() >= 96);
         }
     }
 }
