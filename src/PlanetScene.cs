@@ -41,7 +41,7 @@ public sealed class PlanetScene : SceneBase
     {
         this.ro = SceneBase.lm / 2.0;
         // 5120 - 512 = 4608, which is the same offset HandleEvent(0) uses to place the planet.
-        this.rp = SceneBase.lm / 2.0 + 5120.0 - 512.0;
+        this.rp = SceneBase.ln / 2.0 + 5120.0 - 512.0;
         this.rs = 512.0;
         this.PlanetTexture = SceneBase.zf((double)SceneBase.xp, 0.0);
         this.GlowTexture = SceneBase.zf((double)SceneBase.xn, 0.0);

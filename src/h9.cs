@@ -197,7 +197,8 @@ public sealed class PlayScene : SceneBase
             }
             SceneBase.zf(SceneBase.qr);
         }
-        // wd.Level is incremented once in each turret's Initialize.
+        // wd.Level is incremented once in each turret's Initialize (up to 3); RoadScene's SetPhase(1)
+        // sets it to 4 in the ending, where this block draws.
         if (SceneBase.wd.Level == 4d)
         {
             SceneBase.zh(
